@@ -1,0 +1,102 @@
+using System.Collections.Generic;
+using Microsoft.Practices.Unity;
+using Evlevio.MVVM.WPF;
+
+namespace Zwerchfell
+{
+	/// <summary>
+	/// Resolves dependencies from a child container chosen by Scenario; shared singletons live in
+	/// the parent container.
+	/// </summary>
+	public class ScenarioConfiguration : IDependencyResolver
+	{
+		public enum Scenarios
+		{
+			Animated,
+			ExternallyControlled
+		}
+
+		private readonly IUnityContainer _parentContainer;
+		private readonly Dictionary<Scenarios, IUnityContainer> _containers;
+		
+		/// <summary>
+		/// Only Animated gets a container in the constructor, so setting a scenario with no
+		/// container makes Container throw KeyNotFoundException.
+		/// </summary>
+		public Scenarios Scenario { get; set; }
+
+		public IUnityContainer Container
+		{
+			get { return _containers[Scenario]; }
+		}
+
+		public ScenarioConfiguration()
+		{
+			_parentContainer = new UnityContainer();
+			_containers = new Dictionary<Scenarios, IUnityContainer>();
+
+			// Must be set before any Resolve call, which reads the container for this scenario.
+			Scenario = Scenarios.Animated;
+
+			SetupParentContainer();
+			SetupAnimated();
+		}
+
+		public T Resolve<T>()
+		{
+			return Container.Resolve<T>();
+		}
+
+		private void SetupParentContainer()
+		{
+			// Registers itself so that resolved types can take an IDependencyResolver and reach
+			// the current scenario.
+			_parentContainer.RegisterInstance<IDependencyResolver>(this);
+			// ZwerchfellConfig is registered per interface, and Unity keeps a separate singleton
+			// for each registration, so these need not be the same instance.
+			_parentContainer.RegisterType<Config.IZwerchfellViewConfig, Config.ZwerchfellConfig>(new ContainerControlledLifetimeManager());
+			_parentContainer.RegisterType<Config.IAppConfig, Config.ZwerchfellConfig>(new ContainerControlledLifetimeManager());
+			_parentContainer.RegisterType<Models.IZwerchfellBounds, Models.ZwerchfellBounds>(new ContainerControlledLifetimeManager());
+			_parentContainer.RegisterType<Models.IZwerchfellPoints, Models.ZwerchfellPoints>(new ContainerControlledLifetimeManager());
+			_parentContainer.RegisterType<Services.IConfirmation, Views.Confirmation>(new ContainerControlledLifetimeManager());
+			_parentContainer.RegisterType<ViewModels.MainWindowViewModel>(new ContainerControlledLifetimeManager());
+			// No lifetime manager is given, so each resolve creates a new view model.
+			_parentContainer.RegisterType<ViewModels.ZwerchfellViewModel>();
+			_parentContainer.RegisterType<ViewModels.ZwerchfellOptionsViewModel>(new ContainerControlledLifetimeManager());
+		}
+
+		private void SetupAnimated()
+		{
+			// Registrations made in a child container are only visible through that child, so each
+			// scenario's engine stays separate.
+			var animatedContainer = _parentContainer.CreateChildContainer();
+			animatedContainer.RegisterType<Config.IAnimatedEngineConfig, Config.ZwerchfellConfig>(new ContainerControlledLifetimeManager());
+		    animatedContainer.RegisterType<Engines.ITimer, Engines.SystemTimeProvider>(new ContainerControlledLifetimeManager());
+			// IEngine and IResettableEngine each get their own container-controlled singleton, so
+			// the two resolves may give different instances.
+			animatedContainer.RegisterType<Engines.IEngine, Engines.AnimatedEngine>(new ContainerControlledLifetimeManager());
+			animatedContainer.RegisterType<Engines.IResettableEngine, Engines.AnimatedEngine>(new ContainerControlledLifetimeManager());
+			animatedContainer.RegisterType<ViewModels.AnimatedEngineOptionsViewModel>(new ContainerControlledLifetimeManager());
+			animatedContainer.RegisterType<ViewModels.AnimatedEngineViewModel>(new ContainerControlledLifetimeManager());
+			animatedContainer.RegisterType<Views.AnimatedEngineView>(new ContainerControlledLifetimeManager());
+
+			_containers.Add(Scenarios.Animated, animatedContainer);
+		}
+
+		/// <summary>
+		/// Never called in the shown code, so ExternallyControlled has no container.
+		/// </summary>
+		private void SetupExternal()
+		{
+			var extrernalContainer = _parentContainer.CreateChildContainer();
+			extrernalContainer.RegisterType<Config.IExternalEngineConfig, Config.ZwerchfellConfig>(new ContainerControlledLifetimeManager());
+			extrernalContainer.RegisterType<Engines.IExternalStateProvider, BeltAdapter.BeltStateProvider>(new ContainerControlledLifetimeManager());
+			extrernalContainer.RegisterType<Engines.IEngine, Engines.ExternalEngine>(new ContainerControlledLifetimeManager());
+			extrernalContainer.RegisterType<Engines.IExternalEngine, Engines.ExternalEngine>(new ContainerControlledLifetimeManager());
+			extrernalContainer.RegisterType<ViewModels.ExternalEngineViewModel>(new ContainerControlledLifetimeManager());
+			extrernalContainer.RegisterType<Views.ExternalEngineView>(new ContainerControlledLifetimeManager());
+
+			_containers.Add(Scenarios.ExternallyControlled, extrernalContainer);
+		}
+	}
+}
