@@ -7,6 +7,7 @@ using System.Globalization;
 using System.Windows.Threading;
 using Zwerchfell.Config;
 using System.Timers;
+using Unity;
 
 namespace Zwerchfell
 {

@@ -2,6 +2,7 @@ using System;
 using Zwerchfell.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
+using Unity;
 
 namespace Zwerchfell
 {

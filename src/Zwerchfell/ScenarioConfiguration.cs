@@ -1,5 +1,6 @@
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Evlevio.MVVM.WPF;
 
 namespace Zwerchfell
@@ -19,10 +20,6 @@ namespace Zwerchfell
 		private readonly IUnityContainer _parentContainer;
 		private readonly Dictionary<Scenarios, IUnityContainer> _containers;
 		
-		/// <summary>
-		/// Only Animated gets a container in the constructor, so setting a scenario with no
-		/// container makes Container throw KeyNotFoundException.
-		/// </summary>
 		public Scenarios Scenario { get; set; }
 
 		public IUnityContainer Container
@@ -40,6 +37,7 @@ namespace Zwerchfell
 
 			SetupParentContainer();
 			SetupAnimated();
+			SetupExternal();
 		}
 
 		public T Resolve<T>()
@@ -52,10 +50,11 @@ namespace Zwerchfell
 			// Registers itself so that resolved types can take an IDependencyResolver and reach
 			// the current scenario.
 			_parentContainer.RegisterInstance<IDependencyResolver>(this);
-			// ZwerchfellConfig is registered per interface, and Unity keeps a separate singleton
-			// for each registration, so these need not be the same instance.
-			_parentContainer.RegisterType<Config.IZwerchfellViewConfig, Config.ZwerchfellConfig>(new ContainerControlledLifetimeManager());
-			_parentContainer.RegisterType<Config.IAppConfig, Config.ZwerchfellConfig>(new ContainerControlledLifetimeManager());
+			// ZwerchfellConfig itself is the one singleton; each interface maps to it without a
+			// lifetime manager of its own, so every interface, in the children too, gets that object.
+			_parentContainer.RegisterType<Config.ZwerchfellConfig>(new ContainerControlledLifetimeManager());
+			_parentContainer.RegisterType<Config.IZwerchfellViewConfig, Config.ZwerchfellConfig>();
+			_parentContainer.RegisterType<Config.IAppConfig, Config.ZwerchfellConfig>();
 			_parentContainer.RegisterType<Models.IZwerchfellBounds, Models.ZwerchfellBounds>(new ContainerControlledLifetimeManager());
 			_parentContainer.RegisterType<Models.IZwerchfellPoints, Models.ZwerchfellPoints>(new ContainerControlledLifetimeManager());
 			_parentContainer.RegisterType<Services.IConfirmation, Views.Confirmation>(new ContainerControlledLifetimeManager());
@@ -70,12 +69,13 @@ namespace Zwerchfell
 			// Registrations made in a child container are only visible through that child, so each
 			// scenario's engine stays separate.
 			var animatedContainer = _parentContainer.CreateChildContainer();
-			animatedContainer.RegisterType<Config.IAnimatedEngineConfig, Config.ZwerchfellConfig>(new ContainerControlledLifetimeManager());
+			animatedContainer.RegisterType<Config.IAnimatedEngineConfig, Config.ZwerchfellConfig>();
 		    animatedContainer.RegisterType<Engines.ITimer, Engines.SystemTimeProvider>(new ContainerControlledLifetimeManager());
-			// IEngine and IResettableEngine each get their own container-controlled singleton, so
-			// the two resolves may give different instances.
-			animatedContainer.RegisterType<Engines.IEngine, Engines.AnimatedEngine>(new ContainerControlledLifetimeManager());
-			animatedContainer.RegisterType<Engines.IResettableEngine, Engines.AnimatedEngine>(new ContainerControlledLifetimeManager());
+			// The engine class is the singleton and both interfaces map to it, so the timer ticks the
+			// engine that Reset resets.
+			animatedContainer.RegisterType<Engines.AnimatedEngine>(new ContainerControlledLifetimeManager());
+			animatedContainer.RegisterType<Engines.IEngine, Engines.AnimatedEngine>();
+			animatedContainer.RegisterType<Engines.IResettableEngine, Engines.AnimatedEngine>();
 			animatedContainer.RegisterType<ViewModels.AnimatedEngineOptionsViewModel>(new ContainerControlledLifetimeManager());
 			animatedContainer.RegisterType<ViewModels.AnimatedEngineViewModel>(new ContainerControlledLifetimeManager());
 			animatedContainer.RegisterType<Views.AnimatedEngineView>(new ContainerControlledLifetimeManager());
@@ -83,16 +83,14 @@ namespace Zwerchfell
 			_containers.Add(Scenarios.Animated, animatedContainer);
 		}
 
-		/// <summary>
-		/// Never called in the shown code, so ExternallyControlled has no container.
-		/// </summary>
 		private void SetupExternal()
 		{
 			var extrernalContainer = _parentContainer.CreateChildContainer();
-			extrernalContainer.RegisterType<Config.IExternalEngineConfig, Config.ZwerchfellConfig>(new ContainerControlledLifetimeManager());
+			extrernalContainer.RegisterType<Config.IExternalEngineConfig, Config.ZwerchfellConfig>();
 			extrernalContainer.RegisterType<Engines.IExternalStateProvider, BeltAdapter.BeltStateProvider>(new ContainerControlledLifetimeManager());
-			extrernalContainer.RegisterType<Engines.IEngine, Engines.ExternalEngine>(new ContainerControlledLifetimeManager());
-			extrernalContainer.RegisterType<Engines.IExternalEngine, Engines.ExternalEngine>(new ContainerControlledLifetimeManager());
+			extrernalContainer.RegisterType<Engines.ExternalEngine>(new ContainerControlledLifetimeManager());
+			extrernalContainer.RegisterType<Engines.IEngine, Engines.ExternalEngine>();
+			extrernalContainer.RegisterType<Engines.IExternalEngine, Engines.ExternalEngine>();
 			extrernalContainer.RegisterType<ViewModels.ExternalEngineViewModel>(new ContainerControlledLifetimeManager());
 			extrernalContainer.RegisterType<Views.ExternalEngineView>(new ContainerControlledLifetimeManager());
 

@@ -35,7 +35,7 @@ namespace Zwerchfell.Views
 		/// </summary>
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			return -(int)value / 2;
+			return (double)(-(int)value / 2);
 		}
 
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
