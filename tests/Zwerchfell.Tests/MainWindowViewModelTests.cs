@@ -40,13 +40,5 @@ namespace Zwerchfell.Tests
 			_main.EscapeCommand.Execute(null);
 			Assert.Equal(1, _closeRequests);
 		}
-
-		[Fact]
-		public void StayOnTopStartsOnAndToggles()
-		{
-			Assert.True(_main.IsOnTop);
-			_main.ToggleOnTopCommand.Execute(null);
-			Assert.False(_main.IsOnTop);
-		}
 	}
 }

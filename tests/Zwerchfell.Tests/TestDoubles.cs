@@ -11,14 +11,16 @@ using Zwerchfell.ViewModels;
 namespace Zwerchfell.Tests
 {
 	/// <summary>
-	/// A fresh copy of the shipped Zwerchfell.exe.config, so that saving leaves the shipped file alone.
+	/// A fresh copy of the shipped Zwerchfell.exe.config beside it in the build output, so that saving
+	/// leaves the shipped file alone.
 	/// </summary>
 	static class ShippedConfig
 	{
 		public static string Copy()
 		{
-			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
-			File.Copy(typeof(ZwerchfellConfig).Assembly.Location + ".config", path);
+			string shipped = typeof(ZwerchfellConfig).Assembly.Location + ".config";
+			string path = Path.Combine(Path.GetDirectoryName(shipped), "saved-" + Guid.NewGuid() + ".config");
+			File.Copy(shipped, path);
 			return path;
 		}
 	}
