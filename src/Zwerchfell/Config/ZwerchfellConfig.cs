@@ -23,6 +23,9 @@ namespace Zwerchfell.Config
         {
         }
 
+        /// <summary>
+        /// Uses the given config file of the same form.
+        /// </summary>
         public ZwerchfellConfig(string configFile)
         {
             ExeConfigurationFileMap map = new ExeConfigurationFileMap();
