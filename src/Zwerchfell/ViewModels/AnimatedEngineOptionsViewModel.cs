@@ -152,11 +152,13 @@ namespace Zwerchfell.ViewModels
 		/// </summary>
 		private void NewCommandExecute(object parameter)
 		{
-			int number = 1;
-			while (Profiles.Any(p => p.Name == Resources.Profile + " " + number))
-				number++;
+			int number = 0;
+			string name;
+			do
+				name = Resources.Profile + " " + ++number;
+			while (Profiles.Any(p => p.Name == name));
 			ProfileElement profile = new ProfileElement();
-			profile.Name = Resources.Profile + " " + number;
+			profile.Name = name;
 			Profiles.Add(profile);
 			SelectedProfile = profile;
 		}
