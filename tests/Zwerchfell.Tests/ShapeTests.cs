@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows;
 using Xunit;
 using Zwerchfell.Config;
@@ -48,6 +49,25 @@ namespace Zwerchfell.Tests
 			Assert.Equal(new Point(82.5, 435), _shape.BottomLeft);
 			Assert.Equal(new Point(217.5, 435), _shape.BottomRight);
 			Assert.Equal(new Point(82.5, 300), _shape.CtrlLeft);
+		}
+
+		[Fact]
+		public void WideWindowFitsAFlatShapeToItsWidth()
+		{
+			// sizeRatio 0.5, inner 740 x 540: fully breathed in, the bottom is 740 wide, at y 30 + 270 + 185
+			string path = ShippedConfig.Copy();
+			File.WriteAllText(path, File.ReadAllText(path).Replace("sizeRatio=\"1\"", "sizeRatio=\"0.5\""));
+			ZwerchfellConfig config = new ZwerchfellConfig(path);
+			AnimatedEngine engine = new AnimatedEngine(config, _timer);
+			ZwerchfellViewModel shape = new Resolver(config, engine, new TestConfirmation()).Resolve<ZwerchfellViewModel>();
+			shape.SetBounds(800, 600);
+
+			_timer.AdvanceMilliseconds(4000);
+			engine.Tick();
+
+			Assert.Equal(30, shape.BottomLeft.X, 6);
+			Assert.Equal(770, shape.BottomRight.X, 6);
+			Assert.Equal(485, shape.BottomLeft.Y, 6);
 		}
 
 		[Fact]

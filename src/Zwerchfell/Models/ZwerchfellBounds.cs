@@ -121,9 +121,8 @@ namespace Zwerchfell.Models
             _innerWidth = AvailableWidth - 2 * Margin;
             _innerHeight = AvailableHeight - 2 * Margin;
 
-            // Height limits the shape when the window is not taller than wide, or when the
-            // width-based height would not fit.
-            _adjustByHeight = AvailableHeight <= AvailableWidth || InnerWidth * _config.SizeRatio > InnerHeight;
+            // Height limits the shape when the width-based height would not fit.
+            _adjustByHeight = InnerWidth * _config.SizeRatio > InnerHeight;
 
             if (AdjustByHeight)
             {
