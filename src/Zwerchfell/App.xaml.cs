@@ -160,6 +160,9 @@ namespace Zwerchfell
 				ex = ex.InnerException;
 			}
 			MessageBox.Show(message != "" ? message : e.Exception.Message, "Fehler", MessageBoxButton.OK, MessageBoxImage.Error);
+			// Once the main window shows, the program goes on after the box; an error before that,
+			// at the start, still ends it rather than leave it running without a window.
+			e.Handled = MainWindow != null && MainWindow.IsVisible;
 		}
 		#endregion
 	}
