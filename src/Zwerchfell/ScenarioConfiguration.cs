@@ -85,16 +85,16 @@ namespace Zwerchfell
 
 		private void SetupExternal()
 		{
-			var extrernalContainer = _parentContainer.CreateChildContainer();
-			extrernalContainer.RegisterType<Config.IExternalEngineConfig, Config.ZwerchfellConfig>();
-			extrernalContainer.RegisterType<Engines.IExternalStateProvider, BeltAdapter.BeltStateProvider>(new ContainerControlledLifetimeManager());
-			extrernalContainer.RegisterType<Engines.ExternalEngine>(new ContainerControlledLifetimeManager());
-			extrernalContainer.RegisterType<Engines.IEngine, Engines.ExternalEngine>();
-			extrernalContainer.RegisterType<Engines.IExternalEngine, Engines.ExternalEngine>();
-			extrernalContainer.RegisterType<ViewModels.ExternalEngineViewModel>(new ContainerControlledLifetimeManager());
-			extrernalContainer.RegisterType<Views.ExternalEngineView>(new ContainerControlledLifetimeManager());
+			var externalContainer = _parentContainer.CreateChildContainer();
+			externalContainer.RegisterType<Config.IExternalEngineConfig, Config.ZwerchfellConfig>();
+			externalContainer.RegisterType<Engines.IExternalStateProvider, BeltAdapter.BeltStateProvider>(new ContainerControlledLifetimeManager());
+			externalContainer.RegisterType<Engines.ExternalEngine>(new ContainerControlledLifetimeManager());
+			externalContainer.RegisterType<Engines.IEngine, Engines.ExternalEngine>();
+			externalContainer.RegisterType<Engines.IExternalEngine, Engines.ExternalEngine>();
+			externalContainer.RegisterType<ViewModels.ExternalEngineViewModel>(new ContainerControlledLifetimeManager());
+			externalContainer.RegisterType<Views.ExternalEngineView>(new ContainerControlledLifetimeManager());
 
-			_containers.Add(Scenarios.ExternallyControlled, extrernalContainer);
+			_containers.Add(Scenarios.ExternallyControlled, externalContainer);
 		}
 	}
 }
