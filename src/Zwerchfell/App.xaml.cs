@@ -46,8 +46,7 @@ namespace Zwerchfell
 			_config = new ScenarioConfiguration();
 
 			// create a culture that is not localized
-			CultureInfo ci = new CultureInfo("en-US");
-			Thread.CurrentThread.CurrentCulture = ci;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 
 			// set the dynamic resource culture for the localized references according to the config file
 			IAppConfig appConfig = _config.Container.Resolve<IAppConfig>();
@@ -55,8 +54,7 @@ namespace Zwerchfell
 			{
 				// An invalid or unsupported language value throws; the message is shown and the
 				// default UI culture stays in place.
-				CultureInfo culture = CultureInfo.CreateSpecificCulture(appConfig.Language);
-				Thread.CurrentThread.CurrentUICulture = culture;
+				Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(appConfig.Language);
 			}
 			catch (Exception ex)
 			{
