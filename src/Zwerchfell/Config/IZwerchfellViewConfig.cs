@@ -1,5 +1,3 @@
-using Zwerchfell.Config;
-
 namespace Zwerchfell.Config
 {
     /// <summary>
